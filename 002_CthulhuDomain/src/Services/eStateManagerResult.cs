@@ -13,6 +13,7 @@ namespace CthulhuDomain.Services
         Continue=1,
         GameOver=2,
         NewLevel=4,
-        PowerUp=8
+        PowerUp=8,
+        Exit=16
     }
 }

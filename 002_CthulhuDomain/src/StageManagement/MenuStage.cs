@@ -2,7 +2,7 @@ using CthulhuDomain.GameEntities;
 using CthulhuDomain.Services;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using IRectangle = CthulhuDomain.GameEntities.IRectangle;
+using IRectangle = CthulhuDomain.IRectangle;
 
 namespace CthulhuDomain.StageManagement
 {
