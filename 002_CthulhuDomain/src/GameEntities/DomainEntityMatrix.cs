@@ -54,6 +54,8 @@ namespace CthulhuDomain.GameEntities
     public DomainEntityMatrix(string[,] schema)
     {
       this.Schema = schema;
+      xSide = DEFAULTSIDE;
+      ySide = DEFAULTSIDE;
       // Grid size follows the schema, so XLength and YLength always match its dimensions.
       matrix = new DomainEntity[schema.GetLength(0), schema.GetLength(1)];
     }

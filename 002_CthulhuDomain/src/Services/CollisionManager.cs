@@ -199,7 +199,7 @@ namespace CthulhuDomain.Services
         // The explosion is placed at the enemy's X and half its height down. For example, Y = 100
         // with Height = 31 gives 115, because integer division makes 31/2 equal 15.
         var pos = new Vector2Adapter(matrix.GetElement(x, y).Position.X, matrix.GetElement(x, y).Position.Y + matrix.GetElement(x, y).Height/2);
-        // The cell becomes null when the hit brings the enemy's life to exactly zero.
+        // The cell becomes null when the hit brings the enemy's life to zero or below.
         matrix.SetElement(x, y, Strike(matrix.GetElement(x, y), player.GetShoot(j)));
         if (matrix.GetElement(x, y) == null)
         {
@@ -245,15 +245,15 @@ namespace CthulhuDomain.Services
     }
 
     /// <summary>
-    /// Damage is applied only when the life is above zero. The target becomes null only when the
-    /// life is exactly 0, so a life of 2 hit by 3 damage ends at -1 and the target survives.
+    /// Damage is applied only when the life is above zero. The target becomes null once the life
+    /// is 0 or less, so a life of 2 hit by 3 damage ends at -1 and the target is gone.
     /// </summary>
     private static DomainEntity Strike(DomainEntity target, int damage)
     {
       if (target.LifePoint > 0)
         target.LifePoint -= damage;
 
-      if (Equals(target.LifePoint, 0))
+      if (target.LifePoint <= 0)
         target = null;
 
       return target;

@@ -68,9 +68,9 @@ namespace CthulhuDomain.Services
 
 				case eStateManagerResult.NewLevel:
 
-					// Only completed levels add to the running total; game over passes the stage's
-					// own score.
-					CurrentScore += result.Score;
+					// result.Score is already the running total, so it replaces the one kept for a
+					// game over that follows a completed level.
+					CurrentScore = result.Score;
 
 					// Carries lives and score into the next level, one level higher.
 					CurrentStage = new LevelStage(GameServiceManager, new StateManagerResult(result.Result, result.LifePoints, result.Score), ++Level);

@@ -179,14 +179,13 @@ namespace CthulhuDomain.StageManagement
       {
         // The store is per user and per domain, so each user keeps their own score list.
         CurrentIsolatedStorage = IsolatedStorageFile.GetUserStoreForDomain();
-        // The merge and save below happen only when the file already exists, so with no file the
-        // current score is neither shown nor saved.
-        if (CurrentIsolatedStorage.FileExists("high_scores.txt"))
+        // The first game over creates the file empty, so the current score is merged into an
+        // empty list and saved.
         {
           try
           {
 
-            using (StreamReader isoStoreReader = new StreamReader(CurrentIsolatedStorage.OpenFile("high_scores.txt", FileMode.Open)))
+            using (StreamReader isoStoreReader = new StreamReader(CurrentIsolatedStorage.OpenFile("high_scores.txt", FileMode.OpenOrCreate)))
             {
               string isoScores = isoStoreReader.ReadToEnd();
 
