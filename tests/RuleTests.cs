@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using CthulhuDomain.GameEntities;
 using CthulhuDomain.Services;
 using CthulhuDomain.StageManagement;
