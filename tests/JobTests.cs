@@ -127,6 +127,13 @@ namespace CthulhuDomain.Tests
 
             Assert.Contains(host.Frame(), d => d.Name == "ImpactBig" && d.Text == "Player gain new Life!");
             Assert.Equal(4, host.Frame().Count(d => d.Name == "heart"));
+
+            // Caught in the same frame as a kill, it applies all the same.
+            var killing = Started(Level(1, 12, (11, 2, 1)));
+            killing.Frame(Keys.Space);
+            CollisionManager.AddPowerUp(LifeOnTheShip(killing));
+            Assert.Contains(killing.Frame(), d => d.Text == "Score:1000");
+            Assert.Equal(4, killing.Frame().Count(d => d.Name == "heart"));
         }
 
         [Fact]

@@ -53,6 +53,10 @@ namespace CthulhuDomain.Tests
             var cell = new DomainEntitySetUp(schema[0, 1]);
             Assert.Equal((DomainFactory.eTypeEntity.Cthulhu, 3), (cell.TypeEntity, cell.LifePoint));
             Assert.Equal(DomainFactory.eTypeEntity.None, new DomainEntitySetUp(schema[1, 0]).TypeEntity);
+            // Empty rows are dropped and a shorter row is filled out with empty cells.
+            var ragged = new MatrixConfiguration { SetUp = "{1:1};;{0:0},{1:2};" }.Schema;
+            Assert.Equal((2, 2), (ragged.GetLength(0), ragged.GetLength(1)));
+            Assert.Equal(DomainFactory.eTypeEntity.None, new DomainEntitySetUp(ragged[1, 0]).TypeEntity);
             Assert.Throws<IndexOutOfRangeException>(() => new DomainEntitySetUp("{1}"));
             Assert.Throws<FormatException>(() => new DomainEntitySetUp("{a:1}"));
         }
@@ -92,6 +96,15 @@ namespace CthulhuDomain.Tests
 
             // A touch deals 3, more than the 2 hearts left.
             Assert.Equal(eStateManagerResult.GameOver, ScoreManager.Update(army, Ship(2, 280, 30)).Result);
+
+            // The last heart goes in the same pass as a kill: two alien bullets and the ship's one.
+            var pair = new DomainEntityMatrix(new MatrixConfiguration { SetUp = "{1:1},{1:1}" }.Schema);
+            pair.LoadContent(host.Content, host.Services.Context);
+            var killer = Ship(2, 600, 430);
+            killer.Shoots.Add(Bullet(280, 30));
+            CollisionManager.AddShoot(Bullet(610, 440));
+            CollisionManager.AddShoot(Bullet(610, 440));
+            Assert.Equal(eStateManagerResult.GameOver, ScoreManager.Update(pair, killer).Result);
         }
 
         [Fact]

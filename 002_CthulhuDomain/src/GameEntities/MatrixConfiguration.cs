@@ -18,10 +18,10 @@ namespace CthulhuDomain.GameEntities
         private string[] Rows
         {
             get {
-                // Only one empty string is removed, so a second empty row (for example from ";;")
-                // stays in the list.
+                // Every empty string is removed, so a second empty row (for example from ";;")
+                // is dropped too.
                 var rows = SetUp.Split(Convert.ToChar(";")).ToList();
-                rows.Remove(String.Empty);
+                rows.RemoveAll(row => row == String.Empty);
                 return rows.ToArray();
             }
         }
@@ -40,8 +40,9 @@ namespace CthulhuDomain.GameEntities
                 var result = new string[maximumElementIgnoringEmptyRows, rowCount];
                 for(int column = 0; column < maximumElementIgnoringEmptyRows; column++)
                 {
+                    // A row shorter than the longest one is filled out with empty cells.
                     for (int row = 0; row < rowCount; row++)
-                        result[column, row] = Rows[row].Split(Convert.ToChar(","))[column];
+                        result[column, row] = column < Rows[row].Split(Convert.ToChar(",")).Length ? Rows[row].Split(Convert.ToChar(","))[column] : "{0:0}";
                 }
 
                 return result; 

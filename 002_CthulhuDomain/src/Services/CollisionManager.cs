@@ -176,6 +176,7 @@ namespace CthulhuDomain.Services
 
         // If several power-ups touch the player, the last one's power and message win; every
         // touched power-up is removed.
+        result.ResultType |= ScoreManager.CollisionResult.eResultType.PowerUp;
         result.Modifier = ((IPower)CurrentStage.PowerUps.Get(i)).Power;
         result.ResultText = ((IPower)CurrentStage.PowerUps.Get(i)).Power.TextMessage;
         removeAssets.Add(CurrentStage.PowerUps.Get(i));

@@ -184,14 +184,17 @@ namespace CthulhuDomain.Services
             Score += result.Amount;
             Hearts = player.LifePoint;
             StateManagerResult mResult=new StateManagerResult(){LifePoints=Hearts,Score=Score};
-            // The switch matches exact flag values, so a combined value such as
-            // IncreaseScore|PowerUp falls to default, not to the IncreaseScore case.
-            switch(result.ResultType)
+            // The most serious flag picks the case, PlayerDie before StageComplete before
+            // IncreaseScore, so a combined value such as IncreaseScore|PowerUp reaches the
+            // IncreaseScore case and IncreaseScore|PlayerDie still ends the game.
+            var resultType = result.ResultType.HasFlag(CollisionResult.eResultType.PlayerDie) ? CollisionResult.eResultType.PlayerDie
+                : result.ResultType.HasFlag(CollisionResult.eResultType.StageComplete) ? CollisionResult.eResultType.StageComplete
+                : result.ResultType & CollisionResult.eResultType.IncreaseScore;
+            switch(resultType)
             {
                 case CollisionResult.eResultType.IncreaseScore:
                     mResult.Result|=eStateManagerResult.Continue;
-                    // Only a result equal to IncreaseScore reaches here, so this test on the
-                    // PowerUp bit cannot succeed within this case.
+                    // A power-up caught in the same pass as a kill is applied here.
                     if(Convert.ToBoolean(result.ResultType&CollisionResult.eResultType.PowerUp))
                     {
                         mResult.Result|=eStateManagerResult.PowerUp;
