@@ -69,15 +69,14 @@ namespace CthulhuDomain
 
         public void DrawString(IGraphicResource font, string text, IVector2 position, IColor color, float scale, int layerDepth)
         {
-            // The scale argument is not passed on; text is always drawn at scale 1.
-            Adaptee.DrawString(((SpriteFontAdapter)font).Adaptee, text, ((Vector2Adapter)position).Adaptee, ((ColorAdapter)color).Adaptee, 0, new Microsoft.Xna.Framework.Vector2(0, 0), 1, SpriteEffects.None, layerDepth);
+            Adaptee.DrawString(((SpriteFontAdapter)font).Adaptee, text, ((Vector2Adapter)position).Adaptee, ((ColorAdapter)color).Adaptee, 0, new Microsoft.Xna.Framework.Vector2(0, 0), scale, SpriteEffects.None, layerDepth);
         }
 
         public void DrawString(IGraphicResource font, string text, IVector2 position, IColor color, float rotation, float scale, int layerDepth)
         {
             // Rotation turns about the top-left corner of the text because the origin is fixed at
-            // (0,0); scale is again fixed at 1.
-            Adaptee.DrawString(((SpriteFontAdapter)font).Adaptee, text, ((Vector2Adapter)position).Adaptee, ((ColorAdapter)color).Adaptee, rotation, new Microsoft.Xna.Framework.Vector2(0, 0), 1, SpriteEffects.None, layerDepth);
+            // (0,0).
+            Adaptee.DrawString(((SpriteFontAdapter)font).Adaptee, text, ((Vector2Adapter)position).Adaptee, ((ColorAdapter)color).Adaptee, rotation, new Microsoft.Xna.Framework.Vector2(0, 0), scale, SpriteEffects.None, layerDepth);
         }
 
         #endregion      

@@ -103,12 +103,12 @@ namespace CthulhuDomain.GameEntities
         {
           if (matrix[x, y] != null)
           {
-               // A life value of -2 removes the alien; the break then skips the rest of that
-               // column for this frame.
+               // A life value of -2 removes the alien; the rest of that column still moves this
+               // frame.
                if (matrix[x, y].LifePoint == -2)
                {
                    matrix[x, y] = null;
-                   break;
+                   continue;
                }
             //verifica se la direzione della matrice è a \ | / e non inverte la direzione
 

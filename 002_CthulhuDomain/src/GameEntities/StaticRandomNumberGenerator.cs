@@ -12,8 +12,7 @@ namespace CthulhuDomain.GameEntities
 
     public static int RandomNext(int min, int max)
     {
-      // min equal to max passes this check, but it then divides by a zero range and throws
-      // DivideByZeroException.
+      // min equal to max passes this check, and the empty range then gives min.
       if (min > max)
         throw new ArgumentOutOfRangeException("min");
 
@@ -31,7 +30,7 @@ namespace CthulhuDomain.GameEntities
       // divided by our range. This keeps the random value within required range.
       // The problem, is that this a range of [0.. (range-1)].
       // To fix that we can add our minimum value, receiving a corrected range.
-      return (int)((randomInt % range) + min);
+      return range == 0 ? min : (int)((randomInt % range) + min);
     }
   }
 }

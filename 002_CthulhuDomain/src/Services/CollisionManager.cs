@@ -133,15 +133,15 @@ namespace CthulhuDomain.Services
 
     private static ScoreManager.CollisionResult CheckPlayerCollision(ref DomainEntity player, DomainEntityMatrix matrix, int x, int y, ScoreManager.CollisionResult result)
     {
-      // The copy means CheckShoots cannot null the caller's player reference, even though the
-      // parameter is passed by ref.
+      // CheckShoots takes the player by ref, so a shot that ends its life nulls the caller's
+      // reference and later cells skip it.
       var ship = player;
       CheckPowerUps(result, ship);
-      CheckShoots(result, ship);
+      CheckShoots(result, ref player);
       return result;
     }
 
-    private static void CheckShoots(ScoreManager.CollisionResult result, DomainEntity entity)
+    private static void CheckShoots(ScoreManager.CollisionResult result, ref DomainEntity entity)
     {
       // The count is read once, which is safe only because removal waits until after the loop.
       var max = CurrentStage.Shoots.Count;

@@ -40,10 +40,10 @@ namespace CthulhuDomain.StageManagement
             {
                 StageMessage message = messages[i];
 
-                // Removing at index i shifts the next message into slot i, and i++ then skips it.
-                // That message is only aged or removed on the following frame.
+                // Removing at index i shifts the next message into slot i, so i steps back to
+                // reach it in this frame.
                 if (message.TimeToLive > 0) message.Update();
-                else messages.Remove(message);
+                else messages.RemoveAt(i--);
             }
 
             if (!string.IsNullOrEmpty(text))
