@@ -42,7 +42,7 @@ namespace CthulhuDomain.GameEntities
                 {
                     // A row shorter than the longest one is filled out with empty cells.
                     for (int row = 0; row < rowCount; row++)
-                        result[column, row] = column < Rows[row].Split(Convert.ToChar(",")).Length ? Rows[row].Split(Convert.ToChar(","))[column] : "{0:0}";
+                        result[column, row] = Rows[row].Split(Convert.ToChar(",")).ElementAtOrDefault(column) ?? "{0:0}";
                 }
 
                 return result; 
