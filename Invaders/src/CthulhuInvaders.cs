@@ -62,11 +62,11 @@ namespace Invaders
             // The screen area is copied once at initialisation, so later window size changes do
             // not reach the state manager.
             Context = new C.RectangleAdapter(ClientBounds.X, ClientBounds.Y, ClientBounds.Width, ClientBounds.Height);
-            var  serverManager = new CthulhuDomain.StageManagement.GameServiceManager(new CthulhuDomain.StageManagement.GameAdapter(this), ManagerAdapter, SpriteBatch, Context);
+            var  serviceManager = new CthulhuDomain.StageManagement.GameServiceManager(new CthulhuDomain.StageManagement.GameAdapter(this), ManagerAdapter, SpriteBatch, Context);
             
             // The state manager must be initialised before LoadContent, Update or Draw call into
             // it.
-            S.StateManager.Initialize(serverManager);
+            S.StateManager.Initialize(serviceManager);
 
             // The base call comes last because XNA creates the graphics device before Initialize
             // and calls LoadContent from inside base.Initialize.

@@ -31,15 +31,15 @@ namespace CthulhuDomain.GameEntities
     {
       // The starting position and life points come from the state, and the "Boom" texture is
       // loaded through the given manager on every call.
-      var railgunner = new Bang(state.StartingPosition)
+      var bang = new Bang(state.StartingPosition)
       {
         LifePoint = state.LifePoints,
         Texture = manager.LoadTexture("Boom"),
       };
       // The strategy is attached after construction because it needs a reference to the entity
       // being built.
-      railgunner.MovementStrategy = new VerticalMovement(railgunner);
-      return railgunner;
+      bang.MovementStrategy = new VerticalMovement(bang);
+      return bang;
     }
 
   }

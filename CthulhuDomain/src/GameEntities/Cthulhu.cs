@@ -184,12 +184,12 @@ namespace CthulhuDomain.GameEntities
     {
       // The shot starts at the enemy's bottom edge and moves down; it goes to the stage list
       // through CollisionManager, not to this entity's Shoots.
-      var boom = new Shoot((IVector2) new Vector2Adapter(Position.X, Position.Y + Height))
+      var shoot = new Shoot((IVector2) new Vector2Adapter(Position.X, Position.Y + Height))
       {
         Texture = ProtoTypeChild.Texture
       };
-      boom.MovementStrategy = new VerticalMovement(boom, eDirection.Down);
-      CollisionManager.AddShoot(boom);
+      shoot.MovementStrategy = new VerticalMovement(shoot, eDirection.Down);
+      CollisionManager.AddShoot(shoot);
     }
 
     internal override void AddPowerUp()

@@ -17,16 +17,16 @@ namespace CthulhuDomain.GameEntities
 
         public override DomainEntity CreateEntity(IContentManager manager, EntityState state)
         {			
-            Cthulhu openCthulhu = new Cthulhu(state.StartingPosition) { LifePoint = state.LifePoints, Texture = manager.LoadTexture("alien1") };	                      
+            Cthulhu cthulhu = new Cthulhu(state.StartingPosition) { LifePoint = state.LifePoints, Texture = manager.LoadTexture("alien1") };	                      
                       	          
-            openCthulhu.MovementStrategy = new ZigStrategy(openCthulhu);
+            cthulhu.MovementStrategy = new ZigStrategy(cthulhu);
             
-            openCthulhu.ProtoTypeChild = DomainFactory.GetFactory(eTypeEntity.Shoot).CreateEntity(manager);
+            cthulhu.ProtoTypeChild = DomainFactory.GetFactory(eTypeEntity.Shoot).CreateEntity(manager);
             
             // The content manager is stored so the alien can create bullets and power-ups later.
-            openCthulhu.ContentManager = manager;  
+            cthulhu.ContentManager = manager;  
             
-            return openCthulhu;
+            return cthulhu;
         }
     }
 }

@@ -115,10 +115,10 @@ namespace CthulhuDomain.Services
       CurrentStage.PowerUps.Add((PowerUp)powerUp);
     }
 
-    public static void AddShoot(DomainEntity powerUp)
+    public static void AddShoot(DomainEntity shoot)
     {
       // Throws if the entity is not a Shoot.
-      CurrentStage.Shoots.Add((Shoot)powerUp);
+      CurrentStage.Shoots.Add((Shoot)shoot);
     }
 
     public static Shoot GetShoot(int index)

@@ -49,7 +49,7 @@ namespace CthulhuDomain.Services
             }
             private eResultType _resultType;
             private int _amount;
-            private IPowerImplementator _godmode;
+            private IPowerImplementator _modifier;
             private String _resultText;
 
 
@@ -65,8 +65,8 @@ namespace CthulhuDomain.Services
             }
             public IPowerImplementator Modifier
             {
-                get { return _godmode; }
-                set { _godmode = value; }
+                get { return _modifier; }
+                set { _modifier = value; }
             }
             public string ResultText
             {

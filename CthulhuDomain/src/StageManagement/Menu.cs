@@ -91,9 +91,9 @@ namespace CthulhuDomain.StageManagement
 
             selected.Selected = false;
 
-            LinkedListNode<MenuItem> next = MenuItems.Find(selected).Previous;
+            LinkedListNode<MenuItem> previous = MenuItems.Find(selected).Previous;
             // Selected was just set to false, so this always selects the neighbour.
-            if (next != null) next.Value.Selected = !(selected.Selected);
+            if (previous != null) previous.Value.Selected = !(selected.Selected);
         }
 
         /// <summary>

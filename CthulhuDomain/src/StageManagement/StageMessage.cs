@@ -34,18 +34,18 @@ namespace CthulhuDomain.StageManagement
             int maxHeight = GameServiceProvider.Context.Height;
 
             // Assumes about 10 pixels per character, so "+100" is estimated at 40 pixels.
-            int estimateLenght = Text.Length * 10;
+            int estimateLength = Text.Length * 10;
 
             // RandomNext needs maxWidth minus the estimate to stay above 50, so long text on a
             // narrow context breaks this range.
-            X = StaticRandomNumberGenerator.RandomNext(50, maxWidth - estimateLenght);
+            X = StaticRandomNumberGenerator.RandomNext(50, maxWidth - estimateLength);
 
             // The upper bound is forced to be at least min + 1, so the range is never empty. For
             // example, estimate 40 and height 600 give Y in 70 to 560.
-            Y = StaticRandomNumberGenerator.RandomNext(estimateLenght + 30,
-                                                       (maxHeight - estimateLenght >= estimateLenght + 30
-                                                            ? maxHeight - estimateLenght
-                                                            : estimateLenght + 31));
+            Y = StaticRandomNumberGenerator.RandomNext(estimateLength + 30,
+                                                       (maxHeight - estimateLength >= estimateLength + 30
+                                                            ? maxHeight - estimateLength
+                                                            : estimateLength + 31));
 
             // An even or odd roll picks a tilt of +120 or -120 at about even odds.
             int newDegree = StaticRandomNumberGenerator.RandomNext(0, 100) % 2 == 0 ? 120 : -120;
