@@ -184,7 +184,7 @@ namespace CthulhuDomain.GameEntities
     {
       // The shot starts at the enemy's bottom edge and moves down; it goes to the stage list
       // through CollisionManager, not to this entity's Shoots.
-      var shoot = new Shoot((IVector2) new Vector2Adapter(Position.X, Position.Y + Height))
+      var shoot = new Shoot(new Vector2Adapter(Position.X, Position.Y + Height))
       {
         Texture = ProtoTypeChild.Texture
       };
@@ -199,8 +199,7 @@ namespace CthulhuDomain.GameEntities
       var factory = PowerUpFactory.GetFactory(type);
       var powerupEntity = factory.CreatePowerUp(ContentManager);
       powerupEntity.Position = new Vector2Adapter(Position.X, Position.Y + Height);
-      var texture = TextureByType(ContentManager, type);
-      powerupEntity.Texture = texture;
+      powerupEntity.Texture = TextureByType(ContentManager, type);
       powerupEntity.MovementStrategy = new VerticalMovement(powerupEntity, eDirection.Down);
       // Needs ContentManager to have been set on this enemy, and needs CollisionManager to have
       // been initialised with a stage.

@@ -123,7 +123,7 @@ namespace CthulhuDomain.GameEntities
             get
             {
                 // Zero frame columns marks a still sprite.
-                return FrameColumns > 0 ? true : false;
+                return FrameColumns > 0;
             }
         }
 
@@ -289,7 +289,7 @@ namespace CthulhuDomain.GameEntities
         {
             // Positions are cut down to whole pixels before the test, so overlaps smaller than one
             // pixel can be missed.
-            RectangleAdapter rectA = new RectangleAdapter((int)Position.X, (int)Position.Y, (int)Width, (int)Height);
+            RectangleAdapter rectA = new RectangleAdapter((int)Position.X, (int)Position.Y, Width, Height);
             RectangleAdapter rectB = new RectangleAdapter((int)tEntity.Position.X, (int)tEntity.Position.Y, tEntity.Width, tEntity.Height);
             // Edges that only touch do not count, following XNA Rectangle.Intersects.
             return rectA.Adaptee.Intersects(rectB.Adaptee);

@@ -112,7 +112,7 @@ namespace CthulhuDomain.GameEntities
                }
             //verifica se la direzione della matrice è a \ | / e non inverte la direzione
 
-            matrix[x, y].Speed = matrix[x, y].Speed > 0 ? matrix[x, y].Speed = Speed : matrix[x, y].Speed = Speed * -1;
+            matrix[x, y].Speed = matrix[x, y].Speed > 0 ? Speed : Speed * -1;
             
             matrix[x, y].Move(context, time);
               

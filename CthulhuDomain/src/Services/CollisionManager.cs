@@ -85,7 +85,7 @@ namespace CthulhuDomain.Services
             player = Strike(player, matrix.GetElement(i, j));
             // PlayerDie is set here with "=" instead of "|=", which replaces any flags set before
             // it.
-            if (Convert.ToBoolean(player == null))
+            if (player == null)
             {
               collision.ResultType = ScoreManager.CollisionResult.eResultType.PlayerDie;
             }
@@ -135,8 +135,7 @@ namespace CthulhuDomain.Services
     {
       // CheckShoots takes the player by ref, so a shot that ends its life nulls the caller's
       // reference and later cells skip it.
-      var ship = player;
-      CheckPowerUps(result, ship);
+      CheckPowerUps(result, player);
       CheckShoots(result, ref player);
       return result;
     }
@@ -177,8 +176,8 @@ namespace CthulhuDomain.Services
         // If several power-ups touch the player, the last one's power and message win; every
         // touched power-up is removed.
         result.ResultType |= ScoreManager.CollisionResult.eResultType.PowerUp;
-        result.Modifier = ((IPower)CurrentStage.PowerUps.Get(i)).Power;
-        result.ResultText = ((IPower)CurrentStage.PowerUps.Get(i)).Power.TextMessage;
+        result.Modifier = CurrentStage.PowerUps.Get(i).Power;
+        result.ResultText = CurrentStage.PowerUps.Get(i).Power.TextMessage;
         removeAssets.Add(CurrentStage.PowerUps.Get(i));
       }
 

@@ -198,7 +198,7 @@ namespace CthulhuDomain.StageManagement
                 string[] scores = isoScores.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 // long.Parse here follows the current culture, while the writer uses the invariant
                 // culture; a line that does not parse throws and goes to the catch.
-                HighScores = scores.Cast<string>().Select(c => long.Parse(c)).ToList();
+                HighScores = scores.Select(c => long.Parse(c)).ToList();
               }
             }
 

@@ -48,9 +48,7 @@ namespace CthulhuDomain.StageManagement
                                                             : estimateLength + 31));
 
             // An even or odd roll picks a tilt of +120 or -120 at about even odds.
-            int newDegree = StaticRandomNumberGenerator.RandomNext(0, 100) % 2 == 0 ? 120 : -120;
-
-            Degree = newDegree;
+            Degree = StaticRandomNumberGenerator.RandomNext(0, 100) % 2 == 0 ? 120 : -120;
         }
         public void Draw(ISpriteBatch spriteBatch)
         {
