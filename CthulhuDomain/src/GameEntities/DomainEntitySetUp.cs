@@ -14,7 +14,7 @@ namespace CthulhuDomain.GameEntities
         {
             // Braces are removed first so that the two parts split cleanly on ':'.
             string rawValues = setUp.Replace("{", String.Empty).Replace("}",String.Empty);            
-            string[] values = rawValues.Split(Convert.ToChar(":"));
+            string[] values = rawValues.Split(':');
             // A cell without ':' throws IndexOutOfRangeException, and non-numeric text throws
             // FormatException. Any number is accepted as the enum value, even one with no named
             // member.

@@ -20,7 +20,7 @@ namespace CthulhuDomain.GameEntities
             get {
                 // Every empty string is removed, so a second empty row (for example from ";;")
                 // is dropped too.
-                var rows = SetUp.Split(Convert.ToChar(";")).ToList();
+                var rows = SetUp.Split(';').ToList();
                 rows.RemoveAll(row => row == String.Empty);
                 return rows.ToArray();
             }
@@ -32,7 +32,7 @@ namespace CthulhuDomain.GameEntities
         {
             get {
                 var rowCount = Rows.Length;
-                var columnCount = Rows.Select(row => row.Split(Convert.ToChar(","))).Select(r => r.Length);
+                var columnCount = Rows.Select(row => row.Split(',')).Select(r => r.Length);
                 // Adding 0 keeps Max from throwing when there are no rows, giving an empty 0-by-0
                 // array.
                 var maximumElementIgnoringEmptyRows = columnCount.Concat(new[] { 0 }).Max();
@@ -42,7 +42,7 @@ namespace CthulhuDomain.GameEntities
                 {
                     // A row shorter than the longest one is filled out with empty cells.
                     for (int row = 0; row < rowCount; row++)
-                        result[column, row] = Rows[row].Split(Convert.ToChar(",")).ElementAtOrDefault(column) ?? "{0:0}";
+                        result[column, row] = Rows[row].Split(',').ElementAtOrDefault(column) ?? "{0:0}";
                 }
 
                 return result; 

@@ -56,7 +56,7 @@ namespace CthulhuDomain.StageManagement
             if (spriteBatch == null)
                 return;
 
-            spriteBatch.DrawString(FontBig, string.Format("{0}", Text), new Vector2Adapter(X, Y), new ColorAdapter(Color.Red), Degree, 1, 1);
+            spriteBatch.DrawString(FontBig, Text, new Vector2Adapter(X, Y), new ColorAdapter(Color.Red), Degree, 1, 1);
         }
 
         public void Update()
