@@ -210,12 +210,12 @@ namespace CthulhuDomain.Services
           DomainFactory factory = DomainFactory.GetFactory(DomainFactory.eTypeEntity.Bang);
           // The dead enemy is replaced by an explosion with zero life points. Strike does not
           // lower a life that is not above zero, so later shots that hit it turn it back to null.
-          DomainEntity tmpEnemy;
+          DomainEntity bang;
           try
           {
             // Instanciating the factory, specifing the type of entity
             // to be created.
-            tmpEnemy = factory.CreateEntity(GameServiceManager.ContentManager,
+            bang = factory.CreateEntity(GameServiceManager.ContentManager,
               new BangState
               {
                 LifePoints = 0,
@@ -230,7 +230,7 @@ namespace CthulhuDomain.Services
           }
           // Assigning the returned entity to the 
           // matrix containing all elements of the army.
-          matrix.SetElement(x, y, tmpEnemy);
+          matrix.SetElement(x, y, bang);
 
         }
         // The shot takes the cell's damage as read before the hit, so a shot that took a life of 3
